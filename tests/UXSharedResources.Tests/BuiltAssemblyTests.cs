@@ -2,8 +2,12 @@ namespace UXSharedResources.Tests;
 
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Reflection.Metadata;
+using System.Reflection.PortableExecutable;
 using System.Resources;
+using System.Text;
 using Xunit;
 
 /// <summary>
@@ -29,5 +33,24 @@ public class BuiltAssemblyTests
       var cursor = ReadPackedResource("cursors/zoomcursor.cur");
 
       Assert.Equal(new byte[] { 0, 0, 2, 0 }, cursor[..4]);
+   }
+
+   [Fact]
+   public void GenericThemeHoldsTheAdvancedExpanderTemplate()
+   {
+      var baml = Encoding.UTF8.GetString(ReadPackedResource("themes/generic.baml"));
+      foreach (var name in new[] { "AdvancedContentExpander", "HeaderText", "HeaderImage", "HeaderToolTip", "HasCheckBox", "IsChecked", "BasicContent", "AdvancedContent", "IsExpanded", "IsContentEnabled" })
+      {
+         Assert.Contains(name, baml);
+      }
+
+      using var peReader = new PEReader(File.OpenRead(LibraryPath));
+      var metadata = peReader.GetMetadataReader();
+      var themeInfo = metadata.GetAssemblyDefinition().GetCustomAttributes().Select(metadata.GetCustomAttribute).Single(attribute =>
+         metadata.GetString(metadata.GetTypeReference((TypeReferenceHandle)metadata.GetMemberReference((MemberReferenceHandle)attribute.Constructor).Parent).Name) == "ThemeInfoAttribute");
+      var arguments = metadata.GetBlobReader(themeInfo.Value);
+      arguments.ReadUInt16(); // prolog
+      arguments.ReadInt32(); // theme-specific dictionaries
+      Assert.Equal(1, arguments.ReadInt32()); // generic dictionary: ResourceDictionaryLocation.SourceAssembly
    }
 }
